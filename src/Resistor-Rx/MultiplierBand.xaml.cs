@@ -1,0 +1,56 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+
+namespace Resistor_Rx
+{
+    public partial class MultiplierBand : UserControl
+    {
+        public MultiplierBand()
+        {
+            InitializeComponent();
+        }
+
+        public string Title
+        {
+            get
+            {
+                return bandTitleTextBlock.Text;
+            }
+
+            set
+            {
+                bandTitleTextBlock.Text = value;
+            }
+        }
+
+        private double multiplier = 0.01;
+        private Brush bandBrush = new SolidColorBrush(Colors.Black);
+
+        public event SelectedBandChangedEventHandler SelectedBandChanged;
+
+        protected virtual void OnSelectedBandChanged(BandEventArgs e)
+        {
+            if (SelectedBandChanged != null)
+            {
+                this.SelectedBandChanged(this, e);
+            }
+        }
+
+        private void band_Click(object sender, RoutedEventArgs e)
+        {
+            Button source = sender as Button;
+            string tag = source.Tag.ToString();
+
+            multiplier = Convert.ToDouble(tag);
+
+            bandSelectedTextBlock.Text = tag;
+            bandSelectedRect.Background = source.Background;
+            bandBrush = source.Background;
+            this.OnSelectedBandChanged(new BandEventArgs(multiplier, bandBrush));
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+
+namespace Resistor_Rx
+{
+    public partial class Resistor5BandPage : PhoneApplicationPage
+    {
+        private int firstDigit;
+        private int secondDigit;
+        private double multiplier = 0.01;
+        private double tolerance = 0.1;
+
+        public Resistor5BandPage()
+        {
+            InitializeComponent();
+        }
+
+        protected void UpdateResistorInfo()
+        {
+        }
+
+        #region Band 1
+        private void band1_Click(object sender, RoutedEventArgs e)
+        {
+            Button button = sender as Button;
+            string args = button.Tag.ToString();
+
+            firstDigit = Convert.ToInt32(args);
+
+            UpdateResistorInfo();
+        }
+        #endregion
+
+        #region Band 2
+        private void band2_Click(object sender, RoutedEventArgs e)
+        {
+            Button button = sender as Button;
+            string args = button.Tag.ToString();
+
+            secondDigit = Convert.ToInt32(args);
+
+            UpdateResistorInfo();
+        }
+        #endregion
+
+        #region Band 3
+        private void band3_Click(object sender, RoutedEventArgs e)
+        {
+            Button button = sender as Button;
+            string args = button.Tag.ToString();
+
+            multiplier = Convert.ToDouble(args);
+
+            UpdateResistorInfo();
+        }
+        #endregion
+
+        #region Band 4
+        private void band4_Click(object sender, RoutedEventArgs e)
+        {
+            Button button = sender as Button;
+            string args = button.Tag.ToString();
+
+            tolerance = Convert.ToDouble(args);
+
+            UpdateResistorInfo();
+        }
+        #endregion
+
+        private void significantBand1_SelectedBandChanged(object sender, BandEventArgs e)
+        {
+            resistor.SetBand(BandType.SignificantDigit1, e.Value);
+        }
+
+        private void significantBand2_SelectedBandChanged(object sender, BandEventArgs e)
+        {
+            resistor.SetBand(BandType.SignificantDigit2, e.Value);
+        }
+
+        private void significantBand3_SelectedBandChanged(object sender, BandEventArgs e)
+        {
+            resistor.SetBand(BandType.SignificantDigit3, e.Value);
+        }
+
+        private void multiplierBand_SelectedBandChanged(object sender, BandEventArgs e)
+        {
+            resistor.SetBand(BandType.Multiplier, e.Value);
+        }
+
+        private void toleranceBand_SelectedBandChanged(object sender, BandEventArgs e)
+        {
+            resistor.SetBand(BandType.Tolerance, e.Value);
+        }
+
+        private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.resistor.ResistorType = ResistorType.Band5;
+        }
+    }
+}
