@@ -67,11 +67,11 @@ namespace Resistor_Rx
                 {
                     realMultiplier = multiplier;
                 }
-                else if (numberOfDigits == 2 && multiplier == 1)
+                else if (numberOfDigits == 2)
                 {
                     realMultiplier = multiplier / 10;
                 }
-                else if (numberOfDigits == 3 && multiplier == 1)
+                else if (numberOfDigits == 3)
                 {
                     realMultiplier = multiplier;
                 }
@@ -88,11 +88,11 @@ namespace Resistor_Rx
                 {
                     realMultiplier = multiplier;
                 }
-                else if (numberOfDigits == 2 && multiplier == 1)
+                else if (numberOfDigits == 2)
                 {
                     realMultiplier = multiplier / 10;
                 }
-                else if (numberOfDigits == 3 && multiplier == 1)
+                else if (numberOfDigits == 3)
                 {
                     realMultiplier = multiplier;
                 }
@@ -109,7 +109,7 @@ namespace Resistor_Rx
                     {
                         realMultiplier = multiplier;
                     }
-                    else if (multiplier == 1)
+                    else if (numberOfDigits == 2)
                     {
                         realMultiplier = multiplier;
                     }
@@ -127,7 +127,7 @@ namespace Resistor_Rx
                 {
                     if (numberOfDigits != 2 || multiplier < 0.01 || multiplier >= 0.1)
                     {
-                        if (multiplier != 1)
+                        if (numberOfDigits != 2)
                         {
                             multiplier = multiplier / 10;
                         }
