@@ -108,7 +108,7 @@ namespace Resistor_Rx.Tests
 
             AboutControl about = Assert.IsType<AboutControl>(((PhoneApplicationPage)app.RootFrame.Content).Content);
             BitmapImage logo = (BitmapImage)Find<Image>(about, "imageLogo").Source;
-            Assert.NotNull(Application.GetResourceStream(logo.UriSource));
+            Assert.Equal(0x89, Application.GetResourceStream(logo.UriSource).Stream.ReadByte());
         }
 
         private static OhmSearchControl OpenSearch()
