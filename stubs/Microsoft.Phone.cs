@@ -1,7 +1,6 @@
 // Stand-in for Windows Phone: the frame, the page, the app bar and the toolkit's ListPicker.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -30,9 +29,8 @@ namespace Microsoft.Phone.Controls
                 return false;
             }
 
-            Assembly local = Application.Current.GetType().Assembly;
             XAttribute className = root.Attribute(Xaml.X + "Class");
-            Type type = className != null ? local.GetType(className.Value) : Xaml.Resolve(root.Name, local);
+            Type type = className != null ? Application.Current.GetType().Assembly.GetType(className.Value) : Xaml.Resolve(root.Name);
             PhoneApplicationPage page = (PhoneApplicationPage)Activator.CreateInstance(type);
             if (className == null)
             {

@@ -34,15 +34,15 @@ namespace System.Windows
             }
         }
 
-        // Default namespace: the System.Windows types; clr-namespace: that namespace.
-        internal static Type Resolve(XName name, Assembly local)
+        // Default namespace: the System.Windows types; clr-namespace: that namespace, in the app or the stand-in.
+        internal static Type Resolve(XName name)
         {
             if (!name.NamespaceName.StartsWith("clr-namespace:"))
             {
                 return typeof(Application).Assembly.GetTypes().First(t => t.IsPublic && t.Name == name.LocalName && t.Namespace.StartsWith("System.Windows"));
             }
             string fullName = name.NamespaceName.Substring("clr-namespace:".Length).Split(';')[0] + "." + name.LocalName;
-            return local.GetType(fullName) ?? Type.GetType(fullName) ?? Application.Current.GetType().Assembly.GetType(fullName);
+            return Application.Current.GetType().Assembly.GetType(fullName) ?? Type.GetType(fullName);
         }
 
         // Sets the element's attributes on target and puts its children in; handlers and names go to component.
@@ -106,7 +106,7 @@ namespace System.Windows
 
         private static object Create(XElement element, object component)
         {
-            Type type = Resolve(element.Name, component.GetType().Assembly);
+            Type type = Resolve(element.Name);
             if (type == typeof(string))
             {
                 return element.Value;
