@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -144,6 +145,27 @@ namespace Resistor_Rx.Tests
             Buttons(Find<Panel>(search, "resultPanel")).Single().Tap();
             Assert.Equal(Visibility.Visible, Find<Panel>(search, "searchPanel").Visibility);
             Assert.Equal(Visibility.Collapsed, Find<Panel>(search, "resultPanel").Visibility);
+        }
+
+        // A phone whose culture writes 4,7 for 4.7 still reads the views' tags and picker items as written.
+        [Fact]
+        public void BandAndSearchPagesReadDecimalsInACommaCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            comma.NumberFormat.PercentDecimalSeparator = ",";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                BandPageReadsTheTappedColours("button4Band", "significantBand1 黄 significantBand2 紫 multiplierBand 金 toleranceBand 银", "4,70 10,00 %");
+                SearchListsTheResistorsThatCarryTheValue("47,5", "0.5%", "无", "Band5 47,50 0,50 %");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

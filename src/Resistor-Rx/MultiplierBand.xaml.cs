@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
@@ -45,7 +46,7 @@ namespace Resistor_Rx
             Button source = sender as Button;
             string tag = source.Tag.ToString();
 
-            multiplier = Convert.ToDouble(tag);
+            multiplier = Convert.ToDouble(tag, CultureInfo.InvariantCulture);
 
             bandSelectedTextBlock.Text = tag;
             bandSelectedRect.Background = source.Background;

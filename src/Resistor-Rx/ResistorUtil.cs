@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Media;
 using System.Windows.Resources;
 
@@ -191,7 +192,7 @@ namespace Resistor_Rx
                 return;
             }
 
-            string ohmsString = ohms.ToString();
+            string ohmsString = ohms.ToString(CultureInfo.InvariantCulture);
             int indexDecimal = ohmsString.ToString().IndexOf('.');
             string digitsString = "";
 

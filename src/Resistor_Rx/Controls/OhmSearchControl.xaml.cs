@@ -1,5 +1,6 @@
 using Microsoft.Phone.Controls;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -31,7 +32,7 @@ namespace Resistor_Rx
             double tolerance = 0.0;
             if (toleranceListPicker.SelectedItem != null)
             {
-                double.TryParse(toleranceListPicker.SelectedItem.ToString().Replace("%", ""), out tolerance);
+                double.TryParse(toleranceListPicker.SelectedItem.ToString().Replace("%", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out tolerance);
                 tolerance = tolerance / 100.0;
             }
 
