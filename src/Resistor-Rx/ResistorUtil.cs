@@ -193,7 +193,7 @@ namespace Resistor_Rx
             }
 
             string ohmsString = ohms.ToString(CultureInfo.InvariantCulture);
-            int indexDecimal = ohmsString.ToString().IndexOf('.');
+            int indexDecimal = ohmsString.IndexOf('.');
             string digitsString = "";
 
             if (indexDecimal >= 0)
@@ -265,7 +265,7 @@ namespace Resistor_Rx
             }
             else if (numDigits == 2 && multiplier >= 0.01 && multiplier < 0.1)
             {
-                resistor.SetBand(BandType.SignificantDigit1, Convert.ToInt32(((int)0).ToString()[0].ToString()));
+                resistor.SetBand(BandType.SignificantDigit1, 0);
                 resistor.SetBand(BandType.SignificantDigit2, Convert.ToInt32(significantDigits.ToString()[0].ToString()));
                 resistor.SetBand(BandType.SignificantDigit3, Convert.ToInt32(significantDigits.ToString()[1].ToString()));
             }
@@ -304,7 +304,7 @@ namespace Resistor_Rx
             }
             else if (numDigits == 2 && multiplier >= 0.01 && multiplier < 0.1)
             {
-                resistor.SetBand(BandType.SignificantDigit1, Convert.ToInt32(((int)0).ToString()[0].ToString()));
+                resistor.SetBand(BandType.SignificantDigit1, 0);
                 resistor.SetBand(BandType.SignificantDigit2, Convert.ToInt32(significantDigits.ToString()[0].ToString()));
                 resistor.SetBand(BandType.SignificantDigit3, Convert.ToInt32(significantDigits.ToString()[1].ToString()));
             }
