@@ -104,7 +104,7 @@ namespace Resistor_Rx
             }
             else if (bandType == BandType.Multiplier)
             {
-                this.multiplier = Convert.ToDouble(value);
+                this.multiplier = value;
                 if (this.resistorType == ResistorType.Band4 || this.resistorType == ResistorType.Band3)
                 {
                     resistorBand3Rect.Fill = ResistorUtil.GetMultiplierBrush(this.multiplier);
@@ -116,7 +116,7 @@ namespace Resistor_Rx
             }
             else if (bandType == BandType.Tolerance)
             {
-                this.tolerance = Convert.ToDouble(value);
+                this.tolerance = value;
                 this.resistorBand5Rect.Fill = ResistorUtil.GetToleranceBrush(this.tolerance);
             }
             else if (bandType == BandType.TemperatureCoefficient)
