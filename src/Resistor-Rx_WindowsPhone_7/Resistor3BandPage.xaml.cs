@@ -27,9 +27,9 @@ namespace Resistor_Rx
         private void band1_Click(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
-            string args = button.Tag.ToString();
+            string tag = button.Tag.ToString();
 
-            firstDigit = Convert.ToInt32(args);
+            firstDigit = Convert.ToInt32(tag);
 
             UpdateResistorInfo();
         }
@@ -39,9 +39,9 @@ namespace Resistor_Rx
         private void band2_Click(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
-            string args = button.Tag.ToString();
+            string tag = button.Tag.ToString();
 
-            secondDigit = Convert.ToInt32(args);
+            secondDigit = Convert.ToInt32(tag);
 
             UpdateResistorInfo();
         }
@@ -51,9 +51,9 @@ namespace Resistor_Rx
         private void band3_Click(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
-            string args = button.Tag.ToString();
+            string tag = button.Tag.ToString();
 
-            multiplier = Convert.ToDouble(args);
+            multiplier = Convert.ToDouble(tag);
 
             UpdateResistorInfo();
         }
@@ -63,9 +63,9 @@ namespace Resistor_Rx
         private void band4_Click(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
-            string args = button.Tag.ToString();
+            string tag = button.Tag.ToString();
 
-            tolerance = Convert.ToDouble(args);
+            tolerance = Convert.ToDouble(tag);
 
             UpdateResistorInfo();
         }

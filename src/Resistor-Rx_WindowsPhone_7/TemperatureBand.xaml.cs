@@ -37,11 +37,11 @@ namespace Resistor_Rx
         private void band_Click(object sender, RoutedEventArgs e)
         {
             Button button = sender as Button;
-            string args = button.Tag.ToString();
+            string tag = button.Tag.ToString();
 
-            temperaturePpm = Convert.ToInt32(args);
+            temperaturePpm = Convert.ToInt32(tag);
 
-            bandSelectedTextBlock.Text = args;
+            bandSelectedTextBlock.Text = tag;
             bandSelectedRect.Background = button.Background;
             bandBrush = button.Background;
 
